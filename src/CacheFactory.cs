@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using TrackIt.Framework.Component;
 using TrackIt.Framework.ErrorHandling;
 using TrackIt.Core.Configuration;
