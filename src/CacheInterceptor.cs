@@ -97,9 +97,18 @@ namespace TrackIt.Business.Cache
         /// <exception cref="CacheException">Thrown if there is a problem getting the entities.</exception>
         public override IBOMCollection GetEntities(CachedEntityType entityType)
         {
-            // The stored internal credentials are passed in, not caller-supplied ones. The
-            // observer is not notified here.
+            // The stored internal credentials are passed in, not caller-supplied ones.
+            if (_observer != null)
+            {
+                _observer.PreGetEntities(entityType);
+            }
+
             IBOMCollection entityList = _secureDelegator.GetEntities(_credentials, entityType);
+
+            if (_observer != null)
+            {
+                _observer.PostGetEntities(entityType);
+            }
 
             return entityList;
         }
@@ -115,7 +124,17 @@ namespace TrackIt.Business.Cache
         {
             // Both credential sets are forwarded: the stored internal ones first, then the
             // caller's.
+            if (_observer != null)
+            {
+                _observer.PreGetEntities(entityType, securityCredentials);
+            }
+
             IBOMCollection entityList = _secureDelegator.GetEntities(_credentials, entityType, securityCredentials);
+
+            if (_observer != null)
+            {
+                _observer.PostGetEntities(entityType, securityCredentials);
+            }
 
             return entityList;
         }
@@ -130,7 +149,17 @@ namespace TrackIt.Business.Cache
         /// <exception cref="CacheException">Thrown if there is a problem getting the entities.</exception>
         public override IBOMCollection GetEntities(CachedEntityType entityType, SecurityCredentials securityCredentials, FilterParameterCollection searchParameters)
         {
+            if (_observer != null)
+            {
+                _observer.PreGetEntities(entityType, securityCredentials, searchParameters);
+            }
+
             IBOMCollection entityList = _secureDelegator.GetEntities(_credentials, entityType, securityCredentials, searchParameters);
+
+            if (_observer != null)
+            {
+                _observer.PostGetEntities(entityType, securityCredentials, searchParameters);
+            }
 
             return entityList;
         }
@@ -149,8 +178,19 @@ namespace TrackIt.Business.Cache
         /// <exception cref="CacheException">Thrown if there is a problem getting the entities.</exception>
         public override IBOMCollection GetEntities(CachedEntityType entityType, SecurityCredentials securityCredentials, int pageSize, int pageNumber, out int totalEntityCount)
         {
-            // totalEntityCount is assigned only by the delegate.
+            // totalEntityCount is assigned only by the delegate; the observer's count is not kept.
+            int observerEntityCount;
+            if (_observer != null)
+            {
+                _observer.PreGetEntities(entityType, securityCredentials, pageSize, pageNumber, out observerEntityCount);
+            }
+
             IBOMCollection entityList = _secureDelegator.GetEntities(_credentials, entityType, securityCredentials, pageSize, pageNumber, out totalEntityCount);
+
+            if (_observer != null)
+            {
+                _observer.PostGetEntities(entityType, securityCredentials, pageSize, pageNumber, out observerEntityCount);
+            }
 
             return entityList;
         }
@@ -170,7 +210,18 @@ namespace TrackIt.Business.Cache
         /// <exception cref="CacheException">Thrown if there is a problem getting the entities.</exception>
         public override IBOMCollection GetEntities(CachedEntityType entityType, SecurityCredentials securityCredentials, int pageSize, int pageNumber, FilterParameterCollection searchParameters, out int totalEntityCount)
         {
+            int observerEntityCount;
+            if (_observer != null)
+            {
+                _observer.PreGetEntities(entityType, securityCredentials, pageSize, pageNumber, searchParameters, out observerEntityCount);
+            }
+
             IBOMCollection entityList = _secureDelegator.GetEntities(_credentials, entityType, securityCredentials, pageSize, pageNumber, searchParameters, out totalEntityCount);
+
+            if (_observer != null)
+            {
+                _observer.PostGetEntities(entityType, securityCredentials, pageSize, pageNumber, searchParameters, out observerEntityCount);
+            }
 
             return entityList;
         }
@@ -185,7 +236,17 @@ namespace TrackIt.Business.Cache
         public override void SetRefreshCacheFlag(CachedEntityType entityType, bool refreshFlagValue)
         {
             // The delegate decides what the flag means for the cache.
+            if (_observer != null)
+            {
+                _observer.PreSetRefreshCacheFlag(entityType, refreshFlagValue);
+            }
+
             _secureDelegator.SetRefreshCacheFlag(_credentials, entityType, refreshFlagValue);
+
+            if (_observer != null)
+            {
+                _observer.PostSetRefreshCacheFlag(entityType, refreshFlagValue);
+            }
         }
 
         /// <summary>
@@ -194,7 +255,17 @@ namespace TrackIt.Business.Cache
         /// <exception cref="CacheException">Thrown if there is a problem when cleaning the cache.</exception>
         public override void Cleanup()
         {
+            if (_observer != null)
+            {
+                _observer.PreCleanup();
+            }
+
             _secureDelegator.Cleanup(_credentials);
+
+            if (_observer != null)
+            {
+                _observer.PostCleanup();
+            }
         }
 
         /// <summary>
@@ -203,7 +274,17 @@ namespace TrackIt.Business.Cache
         public override void VerifyCacheLanguageSettings(string cultureName) 
         {
             // cultureName is forwarded as given; null or empty values are not checked here.
+            if (_observer != null)
+            {
+                _observer.PreVerifyCacheLanguageSettings(cultureName);
+            }
+
             _secureDelegator.VerifyCacheLanguageSettings(_credentials, cultureName);
+
+            if (_observer != null)
+            {
+                _observer.PostVerifyCacheLanguageSettings(cultureName);
+            }
         }
 
         #endregion
