@@ -101,20 +101,28 @@ namespace TrackIt.Business.Cache
         /// The derived method to actually perform the save operation.
         /// </summary>
         /// <param name="latestComponentRootSection">The latest component root section.</param>
-        /// <exception cref="System.Exception">The method or operation is not implemented.</exception>
         protected override void SaveChangesCore(ConfigurationSection latestComponentRootSection)
         {
-            throw new System.Exception("The method or operation is not implemented.");
+            latestComponentRootSection.GetStringParameter(CacheConstants.DataRefreshRateInMinutesParameterName).Value = _dataRefreshRateInMinutes.ToString();
+            latestComponentRootSection.GetStringParameter(CacheConstants.DataSynchronizationRateInMinutesParameterName).Value = _dataSynchronizationRateInMinutes.ToString();
+            latestComponentRootSection.GetStringParameter(CacheConstants.EnableDataSynchronizationParameterName).Value = _enableDataSynchronization.ToString();
+            latestComponentRootSection.GetStringParameter(CacheConstants.PercentSynchronizationThreshholdParameterName).Value = _percentSynchronizationThreshhold.ToString();
+            latestComponentRootSection.GetStringParameter(CacheConstants.MinimumCountToApplySynchronizationThreshholdParameterName).Value = _minimumCountToApplySynchronizationThreshhold.ToString();
         }
 
         /// <summary>
         /// Gets the default values.
         /// </summary>
         /// <returns></returns>
-        /// <exception cref="System.Exception">The method or operation is not implemented.</exception>
         public override ConfigurationDataHandler GetDefaultValues()
         {
-            throw new System.Exception("The method or operation is not implemented.");
+            GeneralConfiguration defaults = new GeneralConfiguration();
+            defaults._dataRefreshRateInMinutes = CacheConstants.DataRefreshRateInMinutesDefault;
+            defaults._dataSynchronizationRateInMinutes = CacheConstants.DataSynchronizationRateInMinutesDefault;
+            defaults._enableDataSynchronization = true;
+            defaults._percentSynchronizationThreshhold = CacheConstants.PercentSynchronizationThreshholdDefault;
+            defaults._minimumCountToApplySynchronizationThreshhold = CacheConstants.MinimumCountToApplySynchronizationThreshholdDefault;
+            return defaults;
         }
 
         /// <summary>

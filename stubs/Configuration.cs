@@ -155,13 +155,24 @@ namespace TrackIt.Core.Configuration
     /// <summary>Base of a component's typed configuration values.</summary>
     public abstract class ConfigurationDataHandler
     {
+        private readonly string _componentName;
+
         protected ConfigurationDataHandler(string componentName)
         {
+            _componentName = componentName;
         }
 
         protected abstract void SaveChangesCore(ConfigurationSection latestComponentRootSection);
 
         public abstract ConfigurationDataHandler GetDefaultValues();
+
+        /// <summary>Writes the handler's values into the component's latest section and saves it.</summary>
+        public void SaveChanges()
+        {
+            ConfigurationSection section = RampComponentConfiguration.GetComponentConfiguration(_componentName);
+            SaveChangesCore(section);
+            RampComponentConfiguration.SaveComponentConfiguration(_componentName, section);
+        }
     }
 
     public class ConfigurationErrorCode : ErrorCode

@@ -15,6 +15,26 @@ namespace TrackIt.Business.Cache.Tests
         }
 
         [Fact]
+        public void GeneralSavesEditedValuesAndGivesTheDefaults()
+        {
+            SaveParameter(CacheConstants.PercentSynchronizationThreshholdParameterName, "75");
+            GeneralConfiguration edited = Cache.ConfigurationManager.General;
+            edited.DataRefreshRateInMinutes = 15;
+            edited.EnableDataSynchronization = false;
+            edited.SaveChanges();
+
+            GeneralConfiguration general = Cache.ConfigurationManager.General;
+            Assert.Equal(15, general.DataRefreshRateInMinutes);
+            Assert.False(general.EnableDataSynchronization);
+            Assert.Equal("75", Cache.Configuration.GetStringParameter(CacheConstants.PercentSynchronizationThreshholdParameterName).Value);
+
+            GeneralConfiguration defaults = (GeneralConfiguration)general.GetDefaultValues();
+            Assert.Equal(CacheConstants.DataRefreshRateInMinutesDefault, defaults.DataRefreshRateInMinutes);
+            Assert.True(defaults.EnableDataSynchronization);
+            Assert.Equal(CacheConstants.PercentSynchronizationThreshholdDefault, defaults.PercentSynchronizationThreshhold);
+        }
+
+        [Fact]
         public void BadTextFallsBackToTheDefault()
         {
             ConfigurationSection section = Cache.Configuration;
