@@ -186,11 +186,14 @@ namespace TrackIt.Business.Cache
                     if (_observerClassType != null)
                     {
                         //the observer is a singletion
-                        if (Observer == null)
+                        lock (FactoryInitializationLock)
                         {
-                            // Created on the first call that gets here and then reused. This
-                            // happens outside the lock.
-                            Observer = (AbstractCacheObserver)Activator.CreateInstance(_observerClassType);
+                            if (Observer == null)
+                            {
+                                // Created on the first call that gets here and then reused. The
+                                // lock stops callers that arrive together from each making one.
+                                Observer = (AbstractCacheObserver)Activator.CreateInstance(_observerClassType);
+                            }
                         }
 
                         //Now we can pass it to the cache instance

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using TrackIt.Core.BOM;
 using TrackIt.Core.BOM.Administration;
 using TrackIt.Core.BOM.HelpDesk;
@@ -137,7 +138,9 @@ namespace TrackIt.Business.Cache.Tests
         public void ConfiguredObserverHearsEachCall()
         {
             EditDeployment("observerClass=\"\"", "observerClass=\"" + typeof(RecordingObserver).AssemblyQualifiedName + "\"");
+            Task<Cache> first = Task.Run(() => CacheFactory.GetInstance(null));
             Cache cache = CacheFactory.GetInstance(null);
+            Assert.Same(cache.Observer, first.Result.Observer);
             Assert.Same(cache.Observer, CacheFactory.GetInstance(null).Observer);
             RecordingObserver.Calls.Clear();
 

@@ -1,13 +1,17 @@
 using System.Collections.Generic;
+using System.Threading;
 using TrackIt.Core.Credential;
 using TrackIt.Utility.Filter;
 
 namespace TrackIt.Business.Cache.Tests
 {
-    /// <summary>An observer that records the name of each call it hears, and gives a count of -1.</summary>
+    /// <summary>An observer that records the name of each call it hears, gives a count of -1 and is slow to make.</summary>
     public class RecordingObserver : AbstractCacheObserver
     {
         public static readonly List<string> Calls = new List<string>();
+
+        /// <summary>Takes a while, so that callers that reach the factory together would each make one.</summary>
+        public RecordingObserver() { Thread.Sleep(200); }
 
         public override void PreGetEntities(CachedEntityType entityType) { Calls.Add("PreGetEntities"); }
         public override void PostGetEntities(CachedEntityType entityType) { Calls.Add("PostGetEntities"); }
