@@ -121,27 +121,25 @@ namespace TrackIt.Business.Cache
                                 throw new ConfigurationException(ConfigurationErrorCode.ConfigurationBoostrapError, "Implementation class not specified in configuration.");
                             }
 
-                            // This is the enum member name, "Wrapped", not a fully qualified class
-                            // name.
-                            string fullyQualifiedClassName = ComponentInstanceType.Wrapped.ToString();
+                            string wrappedClassSuffix = ComponentInstanceType.Wrapped.ToString();
 
-                            string tempTimerLogCategory = Cache.ServiceLoggingCategory;
-                            Stopwatch watch = Log.TraceIn(tempTimerLogCategory);
+                            string timerLogCategory = Cache.ServiceLoggingCategory;
+                            Stopwatch watch = Log.TraceIn(timerLogCategory);
 
                             // The configured value must be "Namespace.Class,Assembly". A value
                             // with no comma or no dot makes the next line throw, and that error is
                             // wrapped in a CacheException below.
-                            string[] compomentAndAssembly = _wrapperImplementationClass.Split(new char[] { ',' });
+                            string[] componentAndAssembly = _wrapperImplementationClass.Split(new char[] { ',' });
                             // The class name is replaced by "Cache" plus "Wrapped" in the same
                             // namespace. For example, "A.B.Foo,Asm" becomes
                             // "A.B.CacheWrapped,Asm".
-                            string tempLoadMe = compomentAndAssembly[0].Substring(0, compomentAndAssembly[0].LastIndexOf(".")) + ".Cache" + fullyQualifiedClassName + "," + compomentAndAssembly[1];
+                            string wrapperTypeName = componentAndAssembly[0].Substring(0, componentAndAssembly[0].LastIndexOf(".")) + ".Cache" + wrappedClassSuffix + "," + componentAndAssembly[1];
 
-                            _wrapperImplementationClassType = Type.GetType(tempLoadMe);
+                            _wrapperImplementationClassType = Type.GetType(wrapperTypeName);
 
                             if (_wrapperImplementationClassType == null)
                             {
-                                throw new ConfigurationException(ConfigurationErrorCode.ConfigurationBoostrapError, "Cannot load type: " + tempLoadMe);
+                                throw new ConfigurationException(ConfigurationErrorCode.ConfigurationBoostrapError, "Cannot load type: " + wrapperTypeName);
                             }
 
                             //Observer: it is optional
@@ -157,7 +155,7 @@ namespace TrackIt.Business.Cache
                                 }
                             }
 
-                            Log.TraceOut(tempTimerLogCategory, watch);
+                            Log.TraceOut(timerLogCategory, watch);
                             // Set last so that other threads only pass the outer test once both
                             // types have been resolved.
                             _isInitialized = true;
@@ -166,7 +164,6 @@ namespace TrackIt.Business.Cache
                 }
 
                 //Now that we know how to create the instance, we proceed to do it
-                computedCacheInstance = null;
                 if (_wrapperImplementationClassType != null)
                 {
                     computedCacheInstance = (Cache)Activator.CreateInstance(_wrapperImplementationClassType);
