@@ -159,14 +159,12 @@ namespace TrackIt.Business.Cache
                     // If the full name has no period, LastIndexOf returns -1 and the whole name is
                     // used.
                     int lastPeriodIndex = EntityType.FullName.LastIndexOf('.');
-                    // Despite its name, this variable holds the simple type name, not the
-                    // namespace.
-                    string namespaceName = EntityType.FullName.Substring(lastPeriodIndex + 1);
+                    string typeName = EntityType.FullName.Substring(lastPeriodIndex + 1);
                     // For example, TrackIt.Core.BOM.Administration.TechnicianInfo with
                     // discriminator All gives "TechnicianInfoAll". With a null discriminator the
                     // key is just "TechnicianInfo". The discriminator is what keeps entries that
                     // share an EntityType under distinct keys.
-                    _cacheKey = namespaceName + (Discriminator ?? string.Empty);
+                    _cacheKey = typeName + (Discriminator ?? string.Empty);
                 }
 
                 return _cacheKey;
@@ -306,8 +304,9 @@ namespace TrackIt.Business.Cache
         }
 
         /// <summary>
-        /// This overload differs from the one at 586 only in argument order: a string discriminator
-        /// comes second. Overload resolution picks between them by the type of the second argument.
+        /// This overload takes as many arguments as the one above, which ends with isSynchronizable:
+        /// here a string discriminator comes second. Overload resolution picks between them by the
+        /// type of the second argument.
         /// </summary>
         private CachedEntityType(
             Type entityType,
